@@ -75,12 +75,11 @@ namespace syderex
             }
             catch (Exception err)
             {
-                System.Text.Encoding asc = System.Text.Encoding.ASCII;
                 string data = (err.InnerException == null) ?
                     err.Message + " :: " + Environment.StackTrace :
                     err.Message + " " + err.InnerException.Message + " :: " + Environment.StackTrace;
                 System.Diagnostics.EventLog.WriteEntry("syderex", "Unable to start iLO Passthrough Service.",
-                    System.Diagnostics.EventLogEntryType.Warning, 100, 1001, asc.GetBytes(data));
+                    System.Diagnostics.EventLogEntryType.Warning, 100, 1001, System.Text.Encoding.ASCII.GetBytes(data));
             }
         }
     }
